@@ -1,0 +1,72 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using GoogleMobileAds.Api;
+using UnityEngine.Advertisements;
+using StartApp;
+using Heyzap;
+
+/// <summary>
+/// Shows one Google Mobile Ads native app-install ad in AdContainer, unless the player has paid to
+/// remove ads.
+/// </summary>
+public class AppInstallAD : MonoBehaviour {
+	public GameObject AdContainer;
+	public RawImage AdIcon;
+	public Text adHeadingText;
+	public Text adBodyText;
+	private bool appInstallAdLoaded = false;
+	NativeAppInstallAd appInstallAd = null;
+	// Use this for initialization
+	void Start () 
+	{
+		// Any stored value other than 1, including an unset key that reads as 0, still loads ads.
+		if ((PlayerPrefs.GetInt ("ADSUNLOCK") != 1)) 
+		{
+			LoadAD ();
+		}
+	}
+	void Update()
+	{
+		// The load callback only sets this flag, and the UI is filled here on the main thread.
+		// Clearing it first means each loaded ad fills the panel once.
+		if (appInstallAdLoaded) 
+		{
+			appInstallAdLoaded = false;
+			// Get Texts
+			string headlineText = appInstallAd.GetHeadlineText();
+			adHeadingText.text = headlineText;
+			string bodyText = appInstallAd.GetBodyText();
+			adBodyText.text = bodyText;
+			// Get Icon Textures
+			Texture2D iconTexture = appInstallAd.GetIconTexture();
+			AdIcon.texture = iconTexture;
+			// The registered objects must be the ones showing the ad's assets, so this runs after
+			// the texts and icon are set.
+			appInstallAd.RegisterIconImageGameObject(AdIcon.gameObject);
+			appInstallAd.RegisterHeadlineTextGameObject(adHeadingText.gameObject);
+			appInstallAd.RegisterBodyTextGameObject(adBodyText.gameObject);
+		}
+	}
+	private void HandleNativeAppInstallAdLoaded(object sender, NativeAppInstallAdEventArgs args)
+	{
+		// The panel is shown before its texts and icon are filled on the next Update.
+		AdContainer.SetActive (true);
+		this.appInstallAd = args.nativeAd;
+		appInstallAdLoaded = true;
+	}
+	// failed to load callback
+	void HandleNativeAdFailed(object sender, AdFailedToLoadEventArgs args)
+	{
+		AdContainer.SetActive (false);
+	}
+	public void LoadAD() 
+	{
+		AdLoader adLoader = new AdLoader.Builder (LanteVexADS.admobNativeID_Static).ForNativeAppInstallAd ().Build ();
+		adLoader.OnAdFailedToLoad += HandleNativeAdFailed;
+		// Register a callback for when the native object has successfully been loaded
+		adLoader.OnNativeAppInstallAdLoaded += HandleNativeAppInstallAdLoaded;
+		// Load this native object with a generic ad request
+		adLoader.LoadAd(new AdRequest.Builder().Build());
+	}
+}
