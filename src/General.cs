@@ -813,7 +813,7 @@ public class General : MonoBehaviour {
 	public void HomeButton()
 	{
 		Admob.Instance().removeBanner("defaultBanner");
-		MainMenuScript.LevelToLoad = 0;
+		MainMenuScriptTractor.LevelToLoad = 0;
 		Application.LoadLevel (16);
 	}
 

@@ -45,8 +45,8 @@ public class GeneralTractor : MonoBehaviour {
         QualitySettings.SetQualityLevel(1);
         Once = false;
         Native = false;
-        // timeScale is global and survives scene loads; the quit, fail and complete screens leave
-        // it at 0.
+        // timeScale is global and survives scene loads; the pause, quit, fail and complete screens
+        // leave it at 0.
         Time.timeScale = 1f;
         // Static flags outlive the previous scene and must be cleared here.
         _Complete = false;
@@ -286,6 +286,7 @@ public class GeneralTractor : MonoBehaviour {
 
     public void PauseButton()
     {
+        Time.timeScale = 0;
         ControlsPanel.SetActive(false);
         PausePanel.SetActive(true);
         MainPanel.SetActive(false);
@@ -328,6 +329,7 @@ public class GeneralTractor : MonoBehaviour {
 
     public void NoButton()
     {
+        Time.timeScale = 1;
         QuitPanel.SetActive(false);
         MainPanel.SetActive(true);
         ControlsPanel.SetActive(true);

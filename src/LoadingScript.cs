@@ -1,13 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Both Unity callbacks are empty, so this component adds no behaviour.
-/// </summary>
 public class LoadingScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		
+		Application.LoadLevel (MainMenuScriptTractor.LevelToLoad);
 	}
 	
 	// Update is called once per frame
