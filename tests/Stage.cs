@@ -37,15 +37,16 @@ public abstract class Stage
     /// <summary>Gives each unset GameObject and component field of a script an object of its own, as a scene would.</summary>
     protected static T Fill<T>(T script) where T : Component
     {
-        foreach (var f in typeof(T).GetFields().Where(f => !f.IsStatic && f.GetValue(script) == null))
+        foreach (var f in script.GetType().GetFields().Where(f => !f.IsStatic && f.GetValue(script) == null))
         {
             if (f.FieldType == typeof(GameObject)) f.SetValue(script, new GameObject(f.Name));
-            else if (typeof(Component).IsAssignableFrom(f.FieldType))
-                f.SetValue(script, typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(f.FieldType)
-                    .Invoke(new GameObject(f.Name), null));
+            else if (typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(script, Add(new GameObject(f.Name), f.FieldType));
         }
         return script;
     }
+
+    protected static Component Add(GameObject go, Type type) =>
+        (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
 
     protected static GameObject Field(object script, string name) => (GameObject)script.GetType().GetField(name).GetValue(script);
 
