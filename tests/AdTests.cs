@@ -78,7 +78,8 @@ public class AdTests : Stage
         Assert.Equal(new[] { "Menu promo", "Loading promo", "Gameplay promo", "Panels promo" },
             new[] { LanteVexADS.mainMenuAD, LanteVexADS.loadingScreenAD, LanteVexADS.gameplayAD, LanteVexADS.panelsAD }.Select(a => a.ad_heading));
         Assert.Equal(("https://games.example/panels", "https://games.example/inter"), (LanteVexADS.panelsAD.ad_link, LanteVexADS.interAD.ad_link));
-        Assert.Equal(1, LanteVexADS.interAD.ad_Icon.width);
+        Assert.All(new[] { LanteVexADS.mainMenuAD, LanteVexADS.loadingScreenAD, LanteVexADS.gameplayAD, LanteVexADS.panelsAD, LanteVexADS.interAD },
+            promo => Assert.Equal(1, promo.ad_Icon.width));
         Assert.True(Logged("StartApp splash shown"));
     }
 

@@ -97,8 +97,8 @@ public class ObjectTests : Stage
         PSColor smoke = null;
         ColorPicker picker = null;
         var shared = new Material();
-        shared.color = Color.white;
-        shared.SetColor("_TintColor", Color.white);
+        shared.color = new Color(1, 1, 1);
+        shared.SetColor("_TintColor", new Color(1, 1, 1));
         Scene("01", () =>
         {
             body = Make<ObjectColor>();
@@ -116,7 +116,7 @@ public class ObjectTests : Stage
         smoke.gameObject.SendMessage("OnSetColor", Color.red);
         smoke.gameObject.SendMessage("OnGetColor", picker);
         Assert.Equal(Color.red, picker.reportedColor);
-        Assert.Equal((Color.white, Color.white), (shared.color, shared.GetColor("_TintColor")));
+        Assert.Equal((new Color(1, 1, 1), new Color(1, 1, 1)), (shared.color, shared.GetColor("_TintColor")));
 
         Host.SetScreen(1000, 600);
         Host.Frame(0.1f);

@@ -31,6 +31,8 @@ namespace UnityEngine
         public static void Reset()
         {
             objects.ToList().ForEach(Remove);
+            routines.Clear();
+            invokes.Clear();
             SceneManager.buildList.Clear();
             PlayerPrefs.ints.Clear();
             Input.down.Clear();

@@ -4,24 +4,12 @@ namespace UnityEngine
 {
     public class Transform : Component
     {
-        Transform parentTransform;
-
         public Vector3 position { get; set; }
         public Quaternion rotation { get; set; } = Quaternion.identity;
 
-        public Transform parent
-        {
-            get => parentTransform;
-            set => parentTransform = value;
-        }
+        public Transform parent { get; set; }
 
         Quaternion parentRotation => parent == null ? Quaternion.identity : parent.rotation;
-
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value);
-        }
 
         public Vector3 localEulerAngles
         {
