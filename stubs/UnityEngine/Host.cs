@@ -77,7 +77,7 @@ namespace UnityEngine
             Time.unscaledDeltaTime = frameTime;
             Time.deltaTime = frameTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            var live = Live().ToList();
+            var live = Live();
             var waiting = routines.ToList();
             foreach (var b in live.Where(b => !b.started && Alive(b)))
             {
@@ -115,7 +115,7 @@ namespace UnityEngine
             for (int i = 0; i < count; i++) Frame(frameTime);
         }
 
-        /// <summary>Runs frames until the seconds of game time have passed.</summary>
+        /// <summary>Runs frames of frameTime until that many seconds of frame time have passed.</summary>
         public static void Seconds(float seconds, float frameTime = 0.02f)
         {
             for (float t = 0; t < seconds - 1e-4f; t += frameTime) Frame(frameTime);
@@ -126,7 +126,7 @@ namespace UnityEngine
 
         static bool Alive(MonoBehaviour b) => b && b.enabled && b.gameObject.activeInHierarchy;
 
-        static IEnumerable<MonoBehaviour> Live() =>
+        static List<MonoBehaviour> Live() =>
             objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>())
                 .Where(b => b.awoken && b.enabled).ToList();
 

@@ -18,7 +18,6 @@ namespace UnityEngine
         public static void Destroy(Object obj)
         {
             if (obj is GameObject go) Host.Remove(go);
-            else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -61,12 +60,14 @@ namespace UnityEngine
         {
             var c = new T();
             c.gameObject = this;
-            // As Unity's serializer does, a behaviour's public string fields start empty, not null.
-            if (c is MonoBehaviour)
+            components.Add(c);
+            if (c is MonoBehaviour b)
+            {
+                // As Unity's serializer does, a behaviour's public string fields start empty, not null.
                 foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(string) && !f.IsStatic))
                     f.SetValue(c, f.GetValue(c) ?? "");
-            components.Add(c);
-            if (c is MonoBehaviour b) Host.Added(b);
+                Host.Added(b);
+            }
             return c;
         }
 
