@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class AdTests : Stage

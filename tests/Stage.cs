@@ -2,7 +2,6 @@
 // code as Unity would load them.
 using System;
 using System.Linq;
-using System.Reflection;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -32,7 +31,7 @@ public abstract class Stage
         Host.LoadLevel(1);
     }
 
-    protected static T Make<T>(string name = null) where T : Component, new() => new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+    protected static T Make<T>() where T : Component, new() => new GameObject(typeof(T).Name).AddComponent<T>();
 
     /// <summary>Gives each unset GameObject and component field of a script an object of its own, as a scene would.</summary>
     protected static T Fill<T>(T script) where T : Component
