@@ -16,6 +16,7 @@ public class AppInstallAD : MonoBehaviour {
 	public Text adHeadingText;
 	public Text adBodyText;
 	private bool appInstallAdLoaded = false;
+	private bool appInstallAdFailed = false;
 	NativeAppInstallAd appInstallAd = null;
 	// Use this for initialization
 	void Start () 
@@ -28,11 +29,17 @@ public class AppInstallAD : MonoBehaviour {
 	}
 	void Update()
 	{
-		// The load callback only sets this flag, and the UI is filled here on the main thread.
-		// Clearing it first means each loaded ad fills the panel once.
+		// The load callbacks only set these flags, and the UI is shown and filled here on the main
+		// thread. Clearing a flag first means each loaded ad fills the panel once.
+		if (appInstallAdFailed) 
+		{
+			appInstallAdFailed = false;
+			AdContainer.SetActive (false);
+		}
 		if (appInstallAdLoaded) 
 		{
 			appInstallAdLoaded = false;
+			AdContainer.SetActive (true);
 			// Get Texts
 			string headlineText = appInstallAd.GetHeadlineText();
 			adHeadingText.text = headlineText;
@@ -50,15 +57,14 @@ public class AppInstallAD : MonoBehaviour {
 	}
 	private void HandleNativeAppInstallAdLoaded(object sender, NativeAppInstallAdEventArgs args)
 	{
-		// The panel is shown before its texts and icon are filled on the next Update.
-		AdContainer.SetActive (true);
+		// Runs on the ad plugin's thread: the panel is shown and filled on the next Update.
 		this.appInstallAd = args.nativeAd;
 		appInstallAdLoaded = true;
 	}
 	// failed to load callback
 	void HandleNativeAdFailed(object sender, AdFailedToLoadEventArgs args)
 	{
-		AdContainer.SetActive (false);
+		appInstallAdFailed = true;
 	}
 	public void LoadAD() 
 	{

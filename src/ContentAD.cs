@@ -17,6 +17,7 @@ public class ContentAD : MonoBehaviour {
 	public Text adBodyText;
 	public Text adadvertiserText;
 	private bool contentAdLoaded = false;
+	private bool contentAdFailed = false;
 	NativeContentAd contentAd = null;
 	// Use this for initialization
 	void Start () 
@@ -30,10 +31,17 @@ public class ContentAD : MonoBehaviour {
 	}
 	void Update()
 	{
+		// Hides the panel so an empty panel is never left showing.
+		if (contentAdFailed) 
+		{
+			contentAdFailed = false;
+			AdContainer.SetActive (false);
+		}
 		if (contentAdLoaded) 
 		{
 			// Content ads supply a logo instead of an icon, so the logo texture fills AdIcon.
 			contentAdLoaded = false;
+			AdContainer.SetActive (true);
 			// Get Texts
 			string headlineText = contentAd.GetHeadlineText();
 			adHeadingText.text = headlineText;
@@ -52,16 +60,14 @@ public class ContentAD : MonoBehaviour {
 	}
 	private void HandleNativeContentAdLoaded(object sender, NativeContentAdEventArgs args)
 	{
-		// AdContainer turns on here, before Update copies the texts and logo.
-		AdContainer.SetActive (true);
+		// Runs on the ad plugin's thread: AdContainer turns on in Update, with the texts and logo.
 		this.contentAd = args.nativeAd;
 		contentAdLoaded = true;
 	}
 	// failed to load callback
 	void HandleNativeAdFailed(object sender, AdFailedToLoadEventArgs args)
 	{
-		// Hides the panel so an empty panel is never left showing.
-		AdContainer.SetActive (false);
+		contentAdFailed = true;
 	}
 	public void LoadAD() 
 	{

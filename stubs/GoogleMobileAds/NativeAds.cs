@@ -1,8 +1,10 @@
 // Plain stand-in for the Google Mobile Ads native ads (GoogleMobileAds.Api): not the ad service.
 // With no ad server here, a load fails unless the host has handed the stand-in a native ad of that
-// kind to deliver; a delivered ad logs one line.
+// kind to deliver; a delivered ad logs one line. As on a device, the answer comes on the plugin's
+// own thread, and an exception thrown there is logged, not passed to the game.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -90,6 +92,17 @@ namespace GoogleMobileAds.Api
         public event EventHandler<NativeContentAdEventArgs> OnNativeContentAdLoaded;
 
         public void LoadAd(AdRequest request)
+        {
+            var plugin = new Thread(() =>
+            {
+                try { Deliver(); }
+                catch (Exception e) { Debug.Log("AdMob callback failed: " + e.Message); }
+            });
+            plugin.Start();
+            plugin.Join();
+        }
+
+        void Deliver()
         {
             if (appInstall && appInstallAdToServe != null)
             {

@@ -19,6 +19,8 @@ namespace UnityEngine
             new List<(MonoBehaviour, IEnumerator, object, float)>();
         static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
         static bool building;
+        /// <summary>The thread that loads scenes and runs frames: Unity's main thread.</summary>
+        internal static System.Threading.Thread mainThread = System.Threading.Thread.CurrentThread;
 
         public static readonly List<string> Log = new List<string>();
         public static readonly List<string> OpenedUrls = new List<string>();
@@ -50,6 +52,7 @@ namespace UnityEngine
         /// <summary>Loads the scene at this build index now, as the player does at its start.</summary>
         public static void LoadLevel(int index)
         {
+            mainThread = System.Threading.Thread.CurrentThread;
             var (name, build) = SceneManager.buildList[index];
             objects.Where(o => !Root(o).keptOnLoad).ToList().ForEach(Remove);
             Application.loadedLevel = index;
@@ -74,6 +77,7 @@ namespace UnityEngine
         /// <summary>Runs one frame of frameTime seconds, then a scene load that the frame asked for.</summary>
         public static void Frame(float frameTime)
         {
+            mainThread = System.Threading.Thread.CurrentThread;
             Time.unscaledDeltaTime = frameTime;
             Time.deltaTime = frameTime * Time.timeScale;
             Time.time += Time.deltaTime;

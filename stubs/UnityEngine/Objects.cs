@@ -52,6 +52,8 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            if (System.Threading.Thread.CurrentThread != Host.mainThread)
+                throw new InvalidOperationException("SetActive can only be called from the main thread.");
             activeSelf = value;
             if (activeInHierarchy) Host.AwakeAll(this);
         }
