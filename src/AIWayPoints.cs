@@ -27,7 +27,9 @@ public class AIWayPoints : MonoBehaviour {
 		for (int a = 0; a < waypoints.Count; a++) {
 
 			Gizmos.color = new Color (0.0f, 1.0f, 1.0f, 0.3f);
-			Gizmos.DrawSphere (waypoints [a].transform.position, 0.25f);
+			if (waypoints [a]) {
+				Gizmos.DrawSphere (waypoints [a].transform.position, 0.25f);
+			}
 
 			if (a < (waypoints.Count - 1)) {
 
@@ -40,7 +42,7 @@ public class AIWayPoints : MonoBehaviour {
 
 					}
 
-					if (a < (waypoints.Count - 2)) {
+					if (a < (waypoints.Count - 2) && waypoints [(waypoints.Count - 1)] && waypoints [0]) {
 
 						// Closing segment from last to first. It is drawn only for lists of at
 						// least three points and is redrawn on each pass. With 4 points it is

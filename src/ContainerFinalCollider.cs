@@ -64,7 +64,7 @@ public class ContainerFinalCollider : MonoBehaviour {
 		if(col.gameObject.tag=="Player")
 		{
 			Debug.Log ("WTF");
-			// Loading starts at speed 3 or below but is cleared only by leaving faster than 5.
+			// Loading starts at speed 3 or below; leaving clears it.
 			if(PlayerVehicle.GetComponent<RCC_CarControllerV3>().speed<=3.0f)
 			{
 				_isLoad= true;
@@ -75,10 +75,7 @@ public class ContainerFinalCollider : MonoBehaviour {
 	{
 		if(col.gameObject.tag=="Player")
 		{
-			if(PlayerVehicle.GetComponent<RCC_CarControllerV3>().speed>5.0f)
-			{
-				_isLoad= false;
-			}
+			_isLoad= false;
 		}
 	}
 

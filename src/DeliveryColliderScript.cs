@@ -90,8 +90,8 @@ public class DeliveryColliderScript : MonoBehaviour {
 	}
 	void OnTriggerExit (Collider Tractor) 
 	{
-		// Loading stops only on leaving faster than 5; a slow exit keeps _isLoad true.
-		if(Tractor.gameObject.tag == "Player" && PlayerVehicle.GetComponent<RCC_CarControllerV3>().speed > 5F)
+		// Leaving stops loading at any speed.
+		if(Tractor.gameObject.tag == "Player")
 		{
 			_isLoad = false;
 		}

@@ -80,6 +80,8 @@ public class FinalColliderScript : MonoBehaviour {
         if (Tractor.gameObject.tag == "Player")
         {
             _isLoad = false;
+            MainCamera.SetActive(true);
+            SecondryCamera.SetActive(false);
         }
     }
 }

@@ -285,7 +285,7 @@ public class General : MonoBehaviour {
 					GameCompleteLeftPanel.PlayForward();
 					GameCompleteBottomPanel.PlayForward();
 
-				CompleteAds.SetActive(false);
+				CompleteAds.SetActive(true);
 				if(!AdBool)
 					{
 
@@ -339,7 +339,7 @@ public class General : MonoBehaviour {
 
 					if(!Once)
 					{
-						PlayerPrefs.SetInt("CASH",50);
+						PlayerPrefs.SetInt("CASH",PlayerPrefs.GetInt("CASH")+50);
 						Debug.Log(PlayerPrefs.GetInt("CASH"));
 
 						Once=true;

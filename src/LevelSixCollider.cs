@@ -45,17 +45,15 @@ public class LevelSixCollider : MonoBehaviour {
                 SecondryCamera.SetActive(true);
                 LogsLoaded.SetActive(true);
                 LogsToLoad.SetActive(false);
-
-            }
-            // Timer2 runs from the first frame inside, so _Complete is set after 2 s inside,
-            // independent of the 5 s load.
-            if (Timer2 > 0)
-            {
-                Timer2 -= Time.deltaTime;
-            }
-            if (Timer2 <= 0)
-            {
-                GeneralTractor._Complete = true;
+                // Timer2 only counts once the 5 s load is done, so _Complete is set 2 s after it.
+                if (Timer2 > 0)
+                {
+                    Timer2 -= Time.deltaTime;
+                }
+                if (Timer2 <= 0)
+                {
+                    GeneralTractor._Complete = true;
+                }
             }
         }
         if (_isLoad == false)

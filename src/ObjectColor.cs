@@ -4,8 +4,9 @@ public class ObjectColor : MonoBehaviour
 {
     void OnSetColor( Color color )
     {    
-        // Cloning the shared material keeps the tint off other objects using it.
-        Material mat = (Material)new Material( this.GetComponent<Renderer>( ).sharedMaterial );
+        // The renderer's own copy of the shared material, made once, keeps the tint off other
+        // objects using it.
+        Material mat = this.GetComponent<Renderer>( ).material;
 		mat.color = color;
 		this.GetComponent<Renderer>( ).material = mat;
     }

@@ -42,16 +42,16 @@ public class GeneralTests : Stage
     [Fact]
     public void CompleteShowsPanelsPaysOnceAndUnlocks()
     {
-        var general = Level("02");
+        var general = Level("01");
         PlayerPrefs.SetInt("CASH", 100);
         var abc = Make<ABC>();
         abc.gameObject.SendMessage("OnTriggerEnter", Tagged("Player"));
         Assert.True(General._GameComplete);
         var shown = general.GamePlayTimerLabel.text;
         Host.Seconds(2.9f, 0.1f);
-        Assert.Equal(0, PlayerPrefs.GetInt("Level03"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Level02"));
         Host.Seconds(2, 0.1f);
-        Assert.Equal((250, 1, "150   USD", shown), (PlayerPrefs.GetInt("CASH"), PlayerPrefs.GetInt("Level03"), general.CashOnDeliveryLabel.text, general.GamePlayTimerLabel.text));
+        Assert.Equal((150, 1, "50   USD", shown), (PlayerPrefs.GetInt("CASH"), PlayerPrefs.GetInt("Level02"), general.CashOnDeliveryLabel.text, general.GamePlayTimerLabel.text));
         Assert.Equal((1f, 0f), (general.GameCompletePanel.tweenFactor, general.MainGamePlayPanel.tweenFactor));
         Assert.Single(Host.Log, "StartApp ad shown");
     }
@@ -128,7 +128,7 @@ public class GeneralTests : Stage
     [Theory]
     [InlineData(typeof(ContainerFinalCollider))]
     [InlineData(typeof(DeliveryColliderScript))]
-    public void CargoZoneStartsSlowAndStopsOnlyOnAFastExit(Type type)
+    public void CargoZoneStartsSlowAndStopsOnLeaving(Type type)
     {
         Collider player = null;
         Component zone = null;
@@ -154,9 +154,8 @@ public class GeneralTests : Stage
         Send("OnTriggerStay", 3.5f);
         Assert.False(Loading());
         Send("OnTriggerStay", 3);
-        Send("OnTriggerExit", 5);
         Assert.True(Loading());
-        Send("OnTriggerExit", 5.5f);
+        Send("OnTriggerExit", 4);
         Assert.False(Loading());
 
         Send("OnTriggerStay", 0);

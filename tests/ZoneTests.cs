@@ -44,6 +44,7 @@ public class ZoneTests : Stage
     [InlineData(typeof(FinalColliderScript), "LogsUnLoaded", "LogsLoaded")]
     [InlineData(typeof(LevelSixFinalCollider), "LogsUnLoaded", "LogsLoaded")]
     [InlineData(typeof(OilDrumFinalColliderScript), "DrumToUnLoad", "DrumLoaded")]
+    [InlineData(typeof(LevelSixCollider), "LogsLoaded", "LogsToLoad")]
     public void LoadingZoneFillsSwapsAndCompletes(Type type, string shown, string hidden)
     {
         var zone = Zone(type);
@@ -74,14 +75,14 @@ public class ZoneTests : Stage
     }
 
     [Fact]
-    public void LevelSixZoneCompletesTwoSecondsAfterEntry()
+    public void LeavingTheLogZoneGivesBackTheMainCamera()
     {
-        var zone = Zone<LevelSixCollider>();
-        Stay(zone, 1.9f);
-        Assert.False(GeneralTractor._Complete);
-        Stay(zone, 0.2f);
-        Assert.True(GeneralTractor._Complete);
-        Assert.False(zone.LogsLoaded.activeSelf);
+        var zone = Zone<FinalColliderScript>();
+        Stay(zone, 1);
+        Assert.True(!zone.MainCamera.activeSelf && zone.SecondryCamera.activeSelf);
+        zone.gameObject.SendMessage("OnTriggerExit", player);
+        Host.Frame(0.02f);
+        Assert.True(zone.MainCamera.activeSelf && !zone.SecondryCamera.activeSelf);
     }
 
     [Fact]
