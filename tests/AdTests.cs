@@ -1,4 +1,4 @@
-// Jobs 15 to 22: ad start-up, the ad config, placements, the in-house interstitial and banners,
+// Ad start-up, the ad config, placements, the in-house interstitial and banners,
 // native ads, the back key and the privacy page.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Job 11: the NGUI level controller (General) with its zones and ads.
+// The NGUI level controller (General) with its zones and ads.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 1 to 6: the main menu, level select through the loading scene, and a tractor level, in the
+// The main menu, level select through the loading scene, and a tractor level, in the
 // build list that the start registers.
 using System.Linq;
 using UnityEngine;

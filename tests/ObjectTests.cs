@@ -1,4 +1,4 @@
-// Jobs 12, 13, 14 and 23: vehicle switch, cameras and pointers, waypoints, colour picker targets.
+// Vehicle switch, cameras and pointers, waypoints, colour picker targets.
 using System.Linq;
 using TouchControlsKit;
 using UnityEngine;

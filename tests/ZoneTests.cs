@@ -1,4 +1,4 @@
-// Jobs 7 to 10: the loading and unloading zones, the trailer zones, and the trigger counters.
+// The loading and unloading zones, the trailer zones, and the trigger counters.
 using System;
 using System.Linq;
 using UnityEngine;
