@@ -41,13 +41,10 @@ public class AppInstallAD : MonoBehaviour {
 			appInstallAdLoaded = false;
 			AdContainer.SetActive (true);
 			// Get Texts
-			string headlineText = appInstallAd.GetHeadlineText();
-			adHeadingText.text = headlineText;
-			string bodyText = appInstallAd.GetBodyText();
-			adBodyText.text = bodyText;
+			adHeadingText.text = appInstallAd.GetHeadlineText();
+			adBodyText.text = appInstallAd.GetBodyText();
 			// Get Icon Textures
-			Texture2D iconTexture = appInstallAd.GetIconTexture();
-			AdIcon.texture = iconTexture;
+			AdIcon.texture = appInstallAd.GetIconTexture();
 			// The registered objects must be the ones showing the ad's assets, so this runs after
 			// the texts and icon are set.
 			appInstallAd.RegisterIconImageGameObject(AdIcon.gameObject);

@@ -43,16 +43,12 @@ public class ContentAD : MonoBehaviour {
 			contentAdLoaded = false;
 			AdContainer.SetActive (true);
 			// Get Texts
-			string headlineText = contentAd.GetHeadlineText();
-			adHeadingText.text = headlineText;
-			string bodyText = contentAd.GetBodyText();
-			adBodyText.text = bodyText;
-			string advertiserText = contentAd.GetAdvertiserText();
+			adHeadingText.text = contentAd.GetHeadlineText();
+			adBodyText.text = contentAd.GetBodyText();
 			// The advertiser text is displayed but never registered with the ad below.
-			adadvertiserText.text = advertiserText;
+			adadvertiserText.text = contentAd.GetAdvertiserText();
 			// Get Icon Textures
-			Texture2D iconTexture = contentAd.GetLogoTexture();
-			AdIcon.texture = iconTexture;
+			AdIcon.texture = contentAd.GetLogoTexture();
 			contentAd.RegisterLogoImageGameObject(AdIcon.gameObject);
 			contentAd.RegisterHeadlineTextGameObject(adHeadingText.gameObject);
 			contentAd.RegisterBodyTextGameObject(adBodyText.gameObject);
