@@ -6,9 +6,7 @@ public class ObjectColor : MonoBehaviour
     {    
         // The renderer's own copy of the shared material, made once, keeps the tint off other
         // objects using it.
-        Material mat = this.GetComponent<Renderer>( ).material;
-		mat.color = color;
-		this.GetComponent<Renderer>( ).material = mat;
+        this.GetComponent<Renderer>( ).material.color = color;
     }
 
 
