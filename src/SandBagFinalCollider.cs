@@ -82,20 +82,20 @@ public class SandBagFinalCollider : MonoBehaviour {
 	/// <summary>
 	/// Only objects tagged Trailer count, so the tractor alone never fills the bar.
 	/// </summary>
-	void OnTriggerStay (Collider Tractor)
+	void OnTriggerStay (Collider Trailer)
 	{
 
-		if (Tractor.gameObject.tag == "Trailer") {
+		if (Trailer.gameObject.tag == "Trailer") {
 
 			_isLoad = true;
 
 		}
 	}
 
-	void OnTriggerExit (Collider Tractor)
+	void OnTriggerExit (Collider Trailer)
 	{
 
-		if (Tractor.gameObject.tag == "Trailer") {
+		if (Trailer.gameObject.tag == "Trailer") {
 
 			_isLoad = false;
 

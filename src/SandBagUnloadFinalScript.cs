@@ -78,20 +78,20 @@ public class SandBagUnloadFinalScript : MonoBehaviour {
 
 	}
 
-	void OnTriggerStay (Collider Tractor)
+	void OnTriggerStay (Collider Trailer)
 	{
 
-		if (Tractor.gameObject.tag == "Trailer") {
+		if (Trailer.gameObject.tag == "Trailer") {
 
 			_isLoad = true;
 
 		}
 	}
 
-	void OnTriggerExit (Collider Tractor)
+	void OnTriggerExit (Collider Trailer)
 	{
 
-		if (Tractor.gameObject.tag == "Trailer") {
+		if (Trailer.gameObject.tag == "Trailer") {
 
 			_isLoad = false;
 
