@@ -15,7 +15,7 @@ public class General : MonoBehaviour {
 		public GameObject PauseAds;
 		public GameObject CompleteAds;
 		public GameObject OverAds;
-		private bool AdBool;
+		private bool adShown;
 
 
 
@@ -95,7 +95,7 @@ public class General : MonoBehaviour {
 
 		Admob.Instance().removeBanner("defaultBanner");
 
-		AdBool=false;
+		adShown=false;
 		Time.timeScale=1;
 		GamePlayTimer=300;
 		GameCompleteTimer=3;
@@ -286,7 +286,7 @@ public class General : MonoBehaviour {
 					GameCompleteBottomPanel.PlayForward();
 
 				CompleteAds.SetActive(true);
-				if(!AdBool)
+				if(!adShown)
 					{
 
 						Admob.Instance().showBannerRelative(AdSize.MediumRectangle, AdPosition.TOP_LEFT, 0,"defaultBanner");
@@ -294,32 +294,32 @@ public class General : MonoBehaviour {
 						if(Advertisement.IsReady())
 						{
 							Advertisement.Show();
-							AdBool=true;
+							adShown=true;
 						}
 
 						else if(Vungle.isAdvertAvailable("VUNGLE_PLACEMENT_ID"))
 						{
 							Vungle.playAd("VUNGLE_PLACEMENT_ID");
 							Vungle.loadAd("VUNGLE_PLACEMENT_ID");
-							AdBool=true;
+							adShown=true;
 						}
 						else if(HZInterstitialAd.IsAvailable())
 						{
 							HZInterstitialAd.Show();
 							HZInterstitialAd.Fetch();
-							AdBool=true;
+							adShown=true;
 						}
 						else if(Admob.Instance().isInterstitialReady())
 						{
 							Admob.Instance().showInterstitial();
 							Admob.Instance().loadInterstitial();
-							AdBool=true;
+							adShown=true;
 						}
 						else
 						{
 							StartApp.StartAppWrapper.showAd();
 							StartApp.StartAppWrapper.loadAd();
-							AdBool=true;
+							adShown=true;
 						}
 
 
@@ -654,7 +654,7 @@ public class General : MonoBehaviour {
 							GameOverBottomPanel2.PlayForward();
 					
 							OverAds.SetActive(true);
-							if(!AdBool)
+							if(!adShown)
 							{
 								Admob.Instance().showBannerRelative(AdSize.MediumRectangle, AdPosition.TOP_LEFT, 0,"defaultBanner");
 								
@@ -662,30 +662,30 @@ public class General : MonoBehaviour {
 								{
 									HZInterstitialAd.Show();
 									HZInterstitialAd.Fetch();
-									AdBool=true;
+									adShown=true;
 								}
 								else if(Advertisement.IsReady())
 								{
 									Advertisement.Show();
-									AdBool=true;
+									adShown=true;
 								}
 								else if(Vungle.isAdvertAvailable("VUNGLE_PLACEMENT_ID"))
 								{
 									Vungle.playAd("VUNGLE_PLACEMENT_ID");
 							Vungle.loadAd("VUNGLE_PLACEMENT_ID");
-									AdBool=true;
+									adShown=true;
 								}
 								else if(Admob.Instance().isInterstitialReady())
 								{
 									Admob.Instance().showInterstitial();
 									Admob.Instance().loadInterstitial();
-									AdBool=true;
+									adShown=true;
 								}
 								else
 								{
 									StartApp.StartAppWrapper.showAd();
 									StartApp.StartAppWrapper.loadAd();
-									AdBool=true;
+									adShown=true;
 								}
 							}
 						
