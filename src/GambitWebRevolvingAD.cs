@@ -11,7 +11,7 @@ public class GambitWebRevolvingAD : MonoBehaviour
 
     public float switch_Timer = 2f;
     private string adLinkToOpen;
-    float tempTimer;
+    float switchInterval;
     int counter = 0;
 
     /// <summary>
@@ -22,7 +22,7 @@ public class GambitWebRevolvingAD : MonoBehaviour
     {
         // Keeps the Inspector interval so each cycle can restart from it, since switch_Timer
         // itself is the running countdown.
-        tempTimer = switch_Timer;
+        switchInterval = switch_Timer;
 
         if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
         {
@@ -49,7 +49,7 @@ public class GambitWebRevolvingAD : MonoBehaviour
         if (switch_Timer <= 0)
         {
 
-            switch_Timer = tempTimer;
+            switch_Timer = switchInterval;
 
             // counter picks one of four promos: 0 main menu, 1 loading, 2 gameplay, 3 panels.
             switch (counter)
